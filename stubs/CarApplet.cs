@@ -1,0 +1,7 @@
+// Stand-in for the host application's car applet, not its code.
+namespace CarApplet
+{
+    public class CarGateway
+    {
+    }
+}
